@@ -51,6 +51,9 @@ namespace Evritra.BootableGenerator
         [STAThread]
         public static void Main()
         {
+            // Every run writes its log file through the log4net section of App.config.
+            log4net.Config.XmlConfigurator.Configure();
+
             // Only the first process to claim this name starts the UI; later launches return here
             // without opening a window.
             if (SingleInstance<App>.InitializeAsFirstInstance(Unique))

@@ -516,7 +516,13 @@ namespace Evritra.BootableGenerator
                 }
             }
 
-            if (bootable == null) return;
+            if (bootable == null)
+            {
+                CleanVariables();
+                RaiseProperties();
+                DoUsbStateChanged(null);
+                return;
+            }
             GenerateWorker = new WorkerBootableDecorator(ref bootable);
 
             GenerateWorker.OnFinish += BootableGenerate_OnFinish;

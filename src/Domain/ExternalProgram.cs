@@ -1,0 +1,105 @@
+using System.ComponentModel;
+using System.Diagnostics;
+using Evritra.BootableGenerator.Domain.UsbManager;
+
+namespace Evritra.BootableGenerator.Domain
+{
+    /// <summary>
+    /// A Program that runs a tool as a process and waits for it. OnError is raised inside Execute
+    /// when the tool cannot start or fails, OnFinish otherwise.
+    /// </summary>
+    public abstract class ExternalProgram : Program
+    {
+        private Process process;
+
+        #region Events
+
+        public event ProgramEventHandler OnFinish;
+        public event ProgramEventHandler OnError;
+
+        #endregion Events
+
+        #region Properties
+
+        public abstract string FileName { get; }
+
+        /// <summary>
+        /// Built from RemovableDevice, which Execute sets before it reads them.
+        /// </summary>
+        public abstract string Arguments { get; }
+
+        protected UsbDisk RemovableDevice { get; private set; }
+
+        /// <summary>
+        /// Written to the tool's standard input once it has started.
+        /// </summary>
+        protected virtual string Input
+        {
+            get { return string.Empty; }
+        }
+
+        #endregion Properties
+
+        #region Methods
+
+        public void Execute(UsbDisk removableDevice)
+        {
+            this.RemovableDevice = removableDevice;
+            bool succeeded;
+            var startInfo = new ProcessStartInfo(this.FileName, this.Arguments)
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+
+            using (this.process = new Process { StartInfo = startInfo })
+            {
+                try
+                {
+                    this.process.Start();
+                    this.process.StandardInput.Write(this.Input);
+                    this.process.StandardInput.Close();
+                    string output = this.process.StandardOutput.ReadToEnd();
+                    this.process.WaitForExit();
+                    succeeded = this.process.ExitCode == 0 && this.IsSucceeded(output);
+                }
+                catch (Win32Exception)
+                {
+                    // The tool was not found or could not be started.
+                    succeeded = false;
+                }
+            }
+            this.process = null;
+
+            ProgramEventHandler handler = succeeded ? this.OnFinish : this.OnError;
+            if (handler != null)
+            {
+                handler(removableDevice);
+            }
+        }
+
+        /// <summary>
+        /// Kills the running tool, which then fails.
+        /// </summary>
+        public void Cancel()
+        {
+            Process running = this.process;
+            if (running != null && !running.HasExited)
+            {
+                running.Kill();
+            }
+        }
+
+        /// <summary>
+        /// Lets a tool that exits with 0 still fail on what it printed.
+        /// </summary>
+        protected virtual bool IsSucceeded(string output)
+        {
+            return true;
+        }
+
+        #endregion Methods
+    }
+}
