@@ -62,6 +62,27 @@ namespace Evritra.BootableGenerator.Tests
             AssertFails(this.Context(this.Image("efi/boot/grub.efi"), this.drive, 1UL << 30), Resources.InvalidImage_Message);
         }
 
+        [Fact]
+        public void Cancel_StopsTheRunBeforeTheNextStageAndFinishesIt()
+        {
+            var context = this.Context(this.Image("efi/boot/BOOTX64.efi"), this.drive, 1UL << 30);
+
+            // Job 7: the window cancels while the space check reports 20%, before formatting.
+            Result result = Run(context, (decorator, progress) =>
+            {
+                if (progress == 20)
+                {
+                    decorator.Cancel(decorator, context);
+                }
+            });
+
+            Assert.Null(result.Thrown);
+            Assert.True(result.Finished);
+            Assert.False(result.Failed);
+            Assert.True(context.IsCancelled);
+            Assert.True(File.Exists(Path.Combine(this.drive, "old.txt")));
+        }
+
         private static void AssertFails(BootableContextImpl context, string message)
         {
             Result result = Run(context);
@@ -74,14 +95,19 @@ namespace Evritra.BootableGenerator.Tests
             Assert.False(context.IsRunning);
         }
 
-        private static Result Run(BootableContext context)
+        private static Result Run(BootableContext context, Action<Decorator, int> onProgress = null)
         {
             var result = new Result();
             IBootable bootable = new UefiBootable();
             bootable.OnFinish += (sender, c) => result.Finished = true;
             bootable.OnError += (sender, c) => result.Failed = true;
             var decorator = new Decorator(ref bootable);
-            result.Thrown = Record.Exception(() => decorator.Generate(new BackgroundWorker { WorkerReportsProgress = true }, context));
+            var worker = new BackgroundWorker { WorkerReportsProgress = true };
+            if (onProgress != null)
+            {
+                worker.ProgressChanged += (sender, e) => onProgress(decorator, e.ProgressPercentage);
+            }
+            result.Thrown = Record.Exception(() => decorator.Generate(worker, context));
             return result;
         }
 
