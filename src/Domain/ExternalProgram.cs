@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using Evritra.BootableGenerator.Domain.UsbManager;
 
 namespace Evritra.BootableGenerator.Domain
@@ -54,24 +56,28 @@ namespace Evritra.BootableGenerator.Domain
                 RedirectStandardOutput = true
             };
 
-            using (this.process = new Process { StartInfo = startInfo })
+            using (var started = new Process { StartInfo = startInfo })
             {
                 try
                 {
-                    this.process.Start();
-                    this.process.StandardInput.Write(this.Input);
-                    this.process.StandardInput.Close();
-                    string output = this.process.StandardOutput.ReadToEnd();
-                    this.process.WaitForExit();
-                    succeeded = this.process.ExitCode == 0 && this.IsSucceeded(output);
+                    started.Start();
+                    this.process = started;
+                    started.StandardInput.Write(this.Input);
+                    started.StandardInput.Close();
+                    string output = started.StandardOutput.ReadToEnd();
+                    started.WaitForExit();
+                    succeeded = started.ExitCode == 0 && this.IsSucceeded(output);
                 }
-                catch (Win32Exception)
+                catch (Exception e) when (e is Win32Exception || e is IOException)
                 {
-                    // The tool was not found or could not be started.
+                    // The tool was not found, or it ended before taking its input.
                     succeeded = false;
                 }
+                finally
+                {
+                    this.process = null;
+                }
             }
-            this.process = null;
 
             ProgramEventHandler handler = succeeded ? this.OnFinish : this.OnError;
             if (handler != null)
