@@ -81,6 +81,11 @@ namespace Evritra.BootableGenerator.Tests
             Assert.False(result.Failed);
             Assert.True(context.IsCancelled);
             Assert.True(File.Exists(Path.Combine(this.drive, "old.txt")));
+
+            // The window's decorator, asked to cancel again once no run is going.
+            IBootable bootable = new UefiBootable();
+            var worker = new WorkerBootableDecorator(ref bootable);
+            Assert.Null(Record.Exception(() => worker.Cancel(worker, context)));
         }
 
         private static void AssertFails(BootableContextImpl context, string message)

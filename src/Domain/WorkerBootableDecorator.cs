@@ -61,9 +61,10 @@ namespace Evritra.BootableGenerator.Domain
         {
             base.Cancel(sender, context);
 
-            // Throws if no generation is running, because the worker field is null before Generate
-            // and after it returns.
-            GenerateWorker.CancelAsync();
+            // The worker field is null before Generate and after it returns, when there is no run
+            // to cancel.
+            if (GenerateWorker != null)
+                GenerateWorker.CancelAsync();
         }
     }
 }
