@@ -330,7 +330,7 @@ namespace Evritra.BootableGenerator.Domain
                 // The lookahead leaves efi\boot out of the match, so the efi folder itself is
                 // moved to the root. Example: E:\ExtractedFiles\img\efi\boot\BOOTX64.efi yields
                 // \ExtractedFiles\img\.
-                r = new Regex("\\\\?ExtractedFiles\\\\(.*\\\\)?(?=efi\\\\boot\\\\BOOTX64.efi)", RegexOptions.IgnoreCase);
+                r = new Regex("\\\\?ExtractedFiles\\\\(.*\\\\)?(?=efi\\\\boot\\\\BOOT(IA32|X64).efi)", RegexOptions.IgnoreCase);
             }
             else
             {
@@ -472,9 +472,9 @@ namespace Evritra.BootableGenerator.Domain
 
             foreach (var file in this.mandatoryFiles)
             {
-                // A mandatory name passes when it is a case-insensitive substring of any root
-                // entry name, for example Lang against Lang.
-                int fileCount = allFilesAndDirectories.FindAll(s => s.ToUpper().Contains(file.ToUpper())).Count;
+                // A mandatory name passes when a root entry has that whole name, ignoring case, for
+                // example Lang against LANG.
+                int fileCount = allFilesAndDirectories.FindAll(s => string.Equals(Path.GetFileName(s), file, StringComparison.OrdinalIgnoreCase)).Count;
 
                 if (fileCount == 0)
                 {
