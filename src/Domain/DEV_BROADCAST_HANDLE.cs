@@ -15,7 +15,7 @@ namespace Evritra.BootableGenerator.Domain
         public System.IntPtr dbch_handle;
         public System.IntPtr dbch_hdevnotify;
         public System.Guid dbch_eventguid;
-        public long dbch_nameoffset;
+        public int dbch_nameoffset;
         public byte dbch_data;
         public byte dbch_data1;
     }

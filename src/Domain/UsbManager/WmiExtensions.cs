@@ -10,10 +10,13 @@ namespace Evritra.BootableGenerator.Domain.UsbManager
         public static ManagementObject First(this ManagementObjectSearcher searcher)
         {
             ManagementObject managementObject = null;
-            foreach (ManagementObject searchResult in searcher.Get())
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                managementObject = searchResult;
-                break;
+                foreach (ManagementObject searchResult in results)
+                {
+                    managementObject = searchResult;
+                    break;
+                }
             }
 
             return managementObject;
