@@ -10,77 +10,18 @@ namespace Evritra.BootableGenerator.Domain
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
-    using System.Threading;
 
     public class UefiBootable : Bootable
     {
         private static readonly ILog log = LogManager.GetLogger(typeof(MainWindowViewModel));
-        private BootableEventHandler _eventOnFinish;
-        private BootableEventHandler _eventOnError;
         private FormatAndSetLabelProgram formatProgram;
         private CheckImageProgram checkImageProgram;
         private ExtractProgram extractProgram;
         private bool singleBinary;
         private List<string> mandatoryFiles;
 
-        public override event BootableEventHandler OnFinish
-        {
-            // Lock-free subscribe: if another thread swapped the field between the read and the
-            // exchange, the loop retries with the new value.
-            add
-            {
-                BootableEventHandler handler2;
-                BootableEventHandler handler = this._eventOnFinish;
-                do
-                {
-                    handler2 = handler;
-                    BootableEventHandler handler3 = (BootableEventHandler)Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<BootableEventHandler>(ref this._eventOnFinish, handler3, handler2);
-                }
-                while (handler != handler2);
-            }
-            // Same retry loop as add, removing the handler instead.
-            remove
-            {
-                BootableEventHandler handler2;
-                BootableEventHandler handler = this._eventOnFinish;
-                do
-                {
-                    handler2 = handler;
-                    BootableEventHandler handler3 = (BootableEventHandler)Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<BootableEventHandler>(ref this._eventOnFinish, handler3, handler2);
-                }
-                while (handler != handler2);
-            }
-        }
-
-        public override event BootableEventHandler OnError
-        {
-            add
-            {
-                BootableEventHandler handler2;
-                BootableEventHandler handler = this._eventOnError;
-                do
-                {
-                    handler2 = handler;
-                    BootableEventHandler handler3 = (BootableEventHandler)Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<BootableEventHandler>(ref this._eventOnError, handler3, handler2);
-                }
-                while (handler != handler2);
-            }
-            remove
-            {
-                BootableEventHandler handler2;
-                BootableEventHandler handler = this._eventOnError;
-                do
-                {
-                    handler2 = handler;
-                    BootableEventHandler handler3 = (BootableEventHandler)Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<BootableEventHandler>(ref this._eventOnError, handler3, handler2);
-                }
-                while (handler != handler2);
-            }
-        }
+        public override event BootableEventHandler OnFinish;
+        public override event BootableEventHandler OnError;
 
         /// <summary>
         /// Gives the base type the name UEFI and the accepted archive extensions, rar and zip.
@@ -146,8 +87,8 @@ namespace Evritra.BootableGenerator.Domain
                 if (context.IsCancelled)
                 {
                     // The handler is called directly; with no subscribers the field is null.
-                    if (this._eventOnFinish != null)
-                        this._eventOnFinish(this, context);
+                    if (this.OnFinish != null)
+                        this.OnFinish(this, context);
                     return;
                 }
 
@@ -174,8 +115,8 @@ namespace Evritra.BootableGenerator.Domain
 
                 if (context.IsCancelled)
                 {
-                    if (this._eventOnFinish != null)
-                        this._eventOnFinish(this, context);
+                    if (this.OnFinish != null)
+                        this.OnFinish(this, context);
                     return;
                 }
 
@@ -207,8 +148,8 @@ namespace Evritra.BootableGenerator.Domain
 
                 if (context.IsCancelled)
                 {
-                    if (this._eventOnFinish != null)
-                        this._eventOnFinish(this, context);
+                    if (this.OnFinish != null)
+                        this.OnFinish(this, context);
                     return;
                 }
 
@@ -217,8 +158,8 @@ namespace Evritra.BootableGenerator.Domain
                 this.InstallFiles(args);
                 this.CheckImageExtraction(args.UsbDevice);
 
-                if (this._eventOnFinish != null)
-                    this._eventOnFinish(this, context);
+                if (this.OnFinish != null)
+                    this.OnFinish(this, context);
 
                 // 100%
                 backgroundWorker.ReportProgress(100);
@@ -262,8 +203,8 @@ namespace Evritra.BootableGenerator.Domain
                 context.IsRunning = false;
                 context.SetError(message, caption);
 
-                if (this._eventOnError != null)
-                    this._eventOnError(this, context);
+                if (this.OnError != null)
+                    this.OnError(this, context);
             }
             finally
             {
