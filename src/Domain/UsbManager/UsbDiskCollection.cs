@@ -7,7 +7,7 @@ namespace Evritra.BootableGenerator.Domain.UsbManager
     {
         public bool Contains(string name)
         {
-            return this.AsQueryable<UsbDisk>().Any<UsbDisk>(d => d.Name == name);
+            return this.AsQueryable().Any(d => d.Name == name);
         }
 
         /// <summary>
@@ -17,8 +17,7 @@ namespace Evritra.BootableGenerator.Domain.UsbManager
         public bool Remove(string name)
         {
             UsbDisk item =
-                this.AsQueryable<UsbDisk>().Where<UsbDisk>(d => d.Name == name).Select<UsbDisk, UsbDisk>(d => d).
-                    FirstOrDefault<UsbDisk>();
+                this.AsQueryable().Where(d => d.Name == name).FirstOrDefault();
             if (item != null)
             {
                 return base.Remove(item);
