@@ -12,7 +12,7 @@ namespace Evritra.BootableGenerator
         /// </summary>
         /// <param name="value">The value in bytes</param>
         /// <returns>The value in Kb</returns>
-        public static ulong ConvertBytesToKbB(ulong value)
+        public static ulong ConvertBytesToKB(ulong value)
         {
             // Units are binary (1024), and integer division truncates, so 1,535 bytes gives 1.
             return value / 1024;
@@ -25,7 +25,7 @@ namespace Evritra.BootableGenerator
         /// <returns>The value in MB</returns>
         public static ulong ConvertBytesToMB(ulong value)
         {
-            return ConvertBytesToKbB(value) / 1024;
+            return ConvertBytesToKB(value) / 1024;
         }
 
         /// <summary>
