@@ -10,7 +10,7 @@ using Xunit;
 namespace Evritra.BootableGenerator.Tests
 {
     /// <summary>
-    /// Job 6, generation, as WorkerBootableDecorator runs it on its BackgroundWorker: through
+    /// Generation, as WorkerBootableDecorator runs it on its BackgroundWorker: through
     /// BootableDecorator.Generate into UefiBootable.Generate. WPF's dispatcher, which the worker
     /// decorator needs, is missing under Mono. A temporary folder plays the drive; format.com and
     /// 7z.exe are the stand-ins in stubs/.
@@ -67,7 +67,7 @@ namespace Evritra.BootableGenerator.Tests
         {
             var context = this.Context(this.Image("efi/boot/BOOTX64.efi"), this.drive, 1UL << 30);
 
-            // Job 7: the window cancels while the space check reports 20%, before formatting.
+            // The window cancels while the space check reports 20%, before formatting.
             Result result = Run(context, (decorator, progress) =>
             {
                 if (progress == 20)
